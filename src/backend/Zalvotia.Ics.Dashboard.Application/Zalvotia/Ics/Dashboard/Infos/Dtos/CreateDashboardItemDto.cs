@@ -1,0 +1,6 @@
+namespace Zalvotia.Ics.Dashboard.Infos.Dtos;
+
+public class CreateDashboardItemDto
+{
+    public string Name { get; set; } = "";
+}

@@ -1,0 +1,5 @@
+namespace Zalvotia.Ics.Dashboard.Infos.Dtos;
+
+public class DashboardItemGetListInput
+{
+}

@@ -1,0 +1,5 @@
+namespace Zalvotia.Ics.Dashboard.Localization;
+
+public class DashboardResource
+{
+}
