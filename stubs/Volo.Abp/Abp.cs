@@ -143,7 +143,7 @@ namespace Volo.Abp.Application.Services
         protected IMapper ObjectMapper => ServiceProvider.GetRequiredService<IMapper>();
     }
 
-    // ABP's CRUD endpoints (Get, GetList, Create, Update, Delete) and their permission checks are not stood in.
+    // ABP's CRUD endpoints (Get, GetList, Create, Update, Delete) are not stood in, nor permission checks: all pass.
     public abstract class CrudAppService<TEntity, TEntityDto, TKey, TGetListInput, TCreateInput, TUpdateInput>(IRepository<TEntity, TKey> repository)
         : ApplicationService
     {
@@ -152,6 +152,8 @@ namespace Volo.Abp.Application.Services
         protected virtual string? CreatePolicyName { get; set; }
         protected virtual string? UpdatePolicyName { get; set; }
         protected virtual string? DeletePolicyName { get; set; }
+
+        protected Task CheckGetListPolicyAsync() => Task.CompletedTask;
 
         protected virtual async Task<IQueryable<TEntity>> CreateFilteredQueryAsync(TGetListInput input) =>
             (await repository.GetListAsync()).AsQueryable();

@@ -48,6 +48,7 @@ public class DashboardItemAppService : CrudAppService<DashboardItem,DashboardIte
     /// </summary>
     public virtual async Task<ListResultDto<DashboardItemDto>> GetAllListAsync()
     {
+        await CheckGetListPolicyAsync();
         var query = await _repository.GetListAsync();
         return new ListResultDto<DashboardItemDto>(await MapToGetListOutputDtosAsync(query));
     }
