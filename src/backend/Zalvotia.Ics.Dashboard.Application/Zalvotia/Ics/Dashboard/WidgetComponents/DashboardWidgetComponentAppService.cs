@@ -19,7 +19,7 @@ public class DashboardWidgetComponentAppService : DashboardAppService, IDashboar
         DicWidgetComponent = new Dictionary<string, IDashboardWidgetComponent>();
         foreach (var item in WidgetComponentList)
         {
-            DicWidgetComponent[item.ComponentType.ToString()] = item;
+            DicWidgetComponent[item.ComponentType] = item;
         }
 
     }
